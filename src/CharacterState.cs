@@ -1,0 +1,13 @@
+using System;
+
+/// <summary>
+/// Values are persisted as ints; keep the numbers stable.
+/// </summary>
+[Serializable]
+public enum CharacterState {
+	Idle = 0,
+	Walking = 1,
+	Trotting = 2,
+	Running = 3,
+	Jumping = 4,
+}
