@@ -92,7 +92,7 @@ public static class Game {
 			Object.Destroy(struck);
 			break;
 		case "look":
-			Console.WriteLine($"scene {Application.loadedLevel} {Application.loadedLevelName}");
+			Console.WriteLine($"scene {Application.loadedLevel} {Application.loadedLevelName}, volume {AudioListener.volume}");
 			Engine.Drawn.ForEach(Console.WriteLine);
 			foreach (var o in Engine.Objects)
 				Console.WriteLine($"object {o.name} {o.tag} {o.transform.position} {o.transform.rotation}");

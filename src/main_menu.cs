@@ -77,6 +77,11 @@ if (Input. GetKeyDown (KeyCode.Escape)){
          
           if (GUI. Button (morePos, "", moreStyle)){
 }
+
+          if (GUI. Button (soundpos, "", IsSound ? soundon : soundoff)){
+			IsSound = !IsSound;
+			AudioListener.volume = IsSound ? 1 : 0;
+}
          
                 
 }
