@@ -23,7 +23,7 @@ namespace UnityEngine {
 		}
 
 		public static T FindObjectOfType<T> () where T : Object {
-			return Engine.Objects.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+			return Engine.Components<T>().FirstOrDefault();
 		}
 	}
 
@@ -173,7 +173,11 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Scripts () {
-			return Objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			return Components<MonoBehaviour>().ToList();
+		}
+
+		internal static IEnumerable<T> Components<T> () {
+			return Objects.SelectMany(o => o.components).OfType<T>();
 		}
 
 		internal static void Call (object target, string method) {
