@@ -74,9 +74,8 @@ public class Tank_N1_Script : MonoBehaviour {
 		//turnTower
 		targetRotation=Quaternion.LookRotation(mTransform.position-PlayerHelicopter.position);
 		Quaternion tmp=mTransform.rotation;
-		// Copying only the y quaternion component keeps the other components, so the result is not
-		// a normalised yaw-only rotation.
-		tmp.y=targetRotation.y;
+		// Takes only the yaw of the look rotation and keeps the tank's own tilt.
+		tmp=Quaternion.Euler(tmp.eulerAngles.x,targetRotation.eulerAngles.y,tmp.eulerAngles.z);
 		mTransform.rotation=tmp;
 	}
 

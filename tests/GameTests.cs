@@ -103,10 +103,12 @@ public class GameTests {
 		Load(1);
 		var tank = Object.FindObjectOfType<Tank_N1_Script>();
 		var player = GameObject.FindGameObjectWithTag("Player").transform;
-		player.position = new Vector3(0, 50, 200);
+		player.position = new Vector3(100, 50, 200);
 		Engine.Frame(Step);
 		Assert.Equal(tank.MissileTube.position, Engine.Objects.Single(o => o.name == "TankMissile(Clone)").transform.position);
-		Assert.Equal(Quaternion.LookRotation(tank.transform.position - player.position).y, tank.transform.rotation.y);
+		var turned = tank.transform.rotation;
+		var yaw = Quaternion.Euler(0, (float)(Math.Atan2(-100, -200) * 180 / Math.PI), 0);
+		Assert.Equal(new[] { yaw.x, yaw.y, yaw.z, yaw.w }, new[] { turned.x, turned.y, turned.z, turned.w }, (a, b) => Math.Abs(a - b) < 1e-5f);
 		Engine.Frame(4.9f);
 		Assert.Equal(1, Count("TankMissile(Clone)"));
 		Engine.Frame(0.1f);

@@ -44,6 +44,16 @@ namespace UnityEngine {
 			return Turn(y, 0, 1, 0) * Turn(x, 1, 0, 0) * Turn(z, 0, 0, 1);
 		}
 
+		// Degrees, as Euler takes them.
+		public Vector3 eulerAngles {
+			get {
+				var pitch = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
+				var yaw = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+				var roll = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+				return new Vector3((float)(pitch * 180 / Math.PI), (float)(yaw * 180 / Math.PI), (float)(roll * 180 / Math.PI));
+			}
+		}
+
 		// Turns +z onto forward, keeping y up: a pitch about x, then a yaw about y.
 		public static Quaternion LookRotation (Vector3 forward) {
 			var level = Math.Sqrt(forward.x * forward.x + forward.z * forward.z);
