@@ -18,7 +18,7 @@ public class Tank_N1_Script : MonoBehaviour {
 
 	//一个计时器
 	float weapon_Fire_Timer = 10.01f;
-	//firrRate
+	//fire rate
 	float weapon_Fire_Delay = 5;
 
 	//主角
@@ -42,7 +42,7 @@ public class Tank_N1_Script : MonoBehaviour {
 	}
 
 	public virtual void Start () {
-		animator = this.gameObject.GetComponentInChildren(typeof(Animator)) as Animator;
+		animator = this.gameObject.GetComponentInChildren<Animator>();
 		PlayerHelicopter = GameObject.FindGameObjectWithTag("Player").transform;
 	}
 
@@ -82,7 +82,7 @@ public class Tank_N1_Script : MonoBehaviour {
 	public virtual void FireMissile () {
 		print("FireMissie");
 		//Instantiate Prefab
-		var missile = Instantiate(MissilePrefab, MissileTube.position, mTransform.rotation*Quaternion.Euler(0,180,0));
+		Instantiate(MissilePrefab, MissileTube.position, mTransform.rotation*Quaternion.Euler(0,180,0));
 	}
 
 	public virtual void OnCollisionEnter (Collision collision) {

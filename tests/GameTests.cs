@@ -135,7 +135,7 @@ public class GameTests {
 			Engine.Frame(Step);
 			var tank = Hit(name, 1);
 			Assert.Equal("Finish", tank.gameObject.tag);
-			Assert.True(((Animator)tank.gameObject.GetComponentInChildren(typeof(Animator))).GetBool("Destroy"));
+			Assert.True(tank.gameObject.GetComponentInChildren<Animator>().GetBool("Destroy"));
 			Engine.Frame(4.9f);
 			Assert.Contains(tank.gameObject, Engine.Objects);
 			Engine.Frame(0.1f);

@@ -51,8 +51,8 @@ namespace UnityEngine {
 		}
 
 		// With no hierarchy, the object's own component.
-		public Component GetComponentInChildren (Type type) {
-			return components.Find(type.IsInstanceOfType);
+		public T GetComponentInChildren<T> () where T : Component {
+			return (T)components.Find(c => c is T);
 		}
 
 		public static GameObject FindGameObjectWithTag (string tag) {
