@@ -101,9 +101,8 @@ var scoreStyle  =  new GUIStyle ();
 		
 }
 }
- public virtual void  createLevelItem ( int  level ,  float  x ,  float  y ,  float  w ,  float  h , GUIStyle lvltextur){
-var score  =  PlayerPrefs. GetInt ("level" + level);
-		var  isLevelLocked  =  true;
+ public virtual void  createLevelItem ( int  level ,  float  x ,  float  y ,  float  w ,  float  h , GUIStyle levelStyle){
+var  isLevelLocked  =  true;
 		
 		// A missing LockedLevel key reads as 0, so a level never unlocked stays locked.
 		if (PlayerPrefs. GetInt ("LockedLevel" + level) == 0){
@@ -115,9 +114,7 @@ var score  =  PlayerPrefs. GetInt ("level" + level);
 			
 }
 		var levelItemRect  =  new Rect (x, y, w, h);
-		var widthRect  =  (int)  (levelItemRect.width);
-		var heightRect  =  (int)  (levelItemRect.height);
-		if (GUI. Button (levelItemRect, "", lvltextur)){
+		if (GUI. Button (levelItemRect, "", levelStyle)){
 			if (! isLevelLocked){
 				StartCoroutine(Load());
 				// Loads by build index, so levels 1 to 3 must sit at those indices in the build
